@@ -37,7 +37,7 @@ namespace com.elnonix.location {
 			dataStore = preferenceDataStore;
 			this.analytics = analytics;
 			pendingIntent = new PendingIntent (location =>
-				Jvm.Call (this, "recordLocation", RecordLocation, location, Jvm.Call (this, "getLocationRequestOptions", "()Lcom/elnonix/location/LocationRequestOptions;"), UpdateTypeContinuous));
+				Jvm.Call (this, "recordLocation", RecordLocation, location, requestOptions (), UpdateTypeContinuous));
 			updateLocationRequests ();
 		}
 
@@ -86,7 +86,7 @@ namespace com.elnonix.location {
 
 		public PendingResult requestSingleLocation () =>
 			(PendingResult) Jvm.Call (this, "requestSingleLocation", "(Lcom/elnonix/location/LocationRequestOptions;)Lcom/elnonix/PendingResult;",
-				Jvm.Call (this, "getLocationRequestOptions", "()Lcom/elnonix/location/LocationRequestOptions;"));
+				requestOptions ());
 
 		public PendingResult requestSingleLocation (LocationRequestOptions requestOptions)
 		{
@@ -95,11 +95,15 @@ namespace com.elnonix.location {
 			return result;
 		}
 
+		// The options as the manager reads them, so that a C# override answers.
+		LocationRequestOptions requestOptions () =>
+			(LocationRequestOptions) Jvm.Call (this, "getLocationRequestOptions", "()Lcom/elnonix/location/LocationRequestOptions;");
+
 		// Continuous updates while opted in; cancelled otherwise.
 		void updateLocationRequests ()
 		{
 			if ((bool) Jvm.Call (this, "isOptIn", "()Z"))
-				adapter.requestLocationUpdates (context, (LocationRequestOptions) Jvm.Call (this, "getLocationRequestOptions", "()Lcom/elnonix/location/LocationRequestOptions;"), pendingIntent);
+				adapter.requestLocationUpdates (context, requestOptions (), pendingIntent);
 			else
 				adapter.cancelLocationUpdates (context, pendingIntent);
 		}
