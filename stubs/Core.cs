@@ -45,31 +45,31 @@ namespace ElnoNix {
 	[Register ("com/elnonix/PendingResult", DoNotGenerateAcw = true)]
 	public class PendingResult : global::Java.Lang.Object, ICancelable, IResultCallback {
 		readonly List<ICancelable> cancelables = new ();
-		readonly List<IResultCallback> callbacks = new ();
+		readonly object gate = new ();
 		global::Java.Lang.Object result;
 		bool done;
 
 		public bool IsCancelled { get; private set; }
 
-		public global::Java.Lang.Object Result { get { lock (callbacks) return result; } }
+		public global::Java.Lang.Object Result { get { lock (gate) return result; } }
 
 		// Waits until the result arrives or the request is cancelled, or the timeout passes; null without a result.
 		public global::Java.Lang.Object Get (TimeSpan timeout)
 		{
-			lock (callbacks) {
+			lock (gate) {
 				if (!done)
-					Monitor.Wait (callbacks, timeout);
+					Monitor.Wait (gate, timeout);
 				return result;
 			}
 		}
 
 		public bool Cancel ()
 		{
-			lock (callbacks) {
+			lock (gate) {
 				if (done)
 					return false;
 				done = IsCancelled = true;
-				Monitor.PulseAll (callbacks);
+				Monitor.PulseAll (gate);
 			}
 			foreach (var cancelable in cancelables.ToArray ())
 				cancelable.Cancel ();
@@ -78,29 +78,21 @@ namespace ElnoNix {
 
 		public void OnResult (global::Java.Lang.Object value)
 		{
-			lock (callbacks) {
+			lock (gate) {
 				if (done)
 					return;
 				done = true;
 				result = value;
-				Monitor.PulseAll (callbacks);
+				Monitor.PulseAll (gate);
 			}
-			foreach (var callback in callbacks.ToArray ())
-				callback.OnResult (value);
 		}
 
 		public void AddCancelable (ICancelable cancelable)
 		{
-			lock (callbacks)
+			lock (gate)
 				cancelables.Add (cancelable);
 			if (IsCancelled)
 				cancelable.Cancel ();
-		}
-
-		public void AddResultCallback (IResultCallback callback)
-		{
-			lock (callbacks)
-				callbacks.Add (callback);
 		}
 	}
 }
