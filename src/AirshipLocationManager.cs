@@ -104,13 +104,13 @@ namespace ElnoNix.Location {
 								// The argument block is stack memory, so it is only valid during
 								// this call.
 								JniArgumentValue* __args = stackalloc JniArgumentValue [4];
-				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : ((global::Java.Lang.Object) context).Handle);
-				__args [1] = new JniArgumentValue ((preferenceDataStore == null) ? IntPtr.Zero : ((global::Java.Lang.Object) preferenceDataStore).Handle);
-				__args [2] = new JniArgumentValue ((airshipChannel == null) ? IntPtr.Zero : ((global::Java.Lang.Object) airshipChannel).Handle);
-				__args [3] = new JniArgumentValue ((analytics == null) ? IntPtr.Zero : ((global::Java.Lang.Object) analytics).Handle);
+				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
+				__args [1] = new JniArgumentValue ((preferenceDataStore == null) ? IntPtr.Zero : preferenceDataStore.Handle);
+				__args [2] = new JniArgumentValue ((airshipChannel == null) ? IntPtr.Zero : airshipChannel.Handle);
+				__args [3] = new JniArgumentValue ((analytics == null) ? IntPtr.Zero : analytics.Handle);
 				// The runtime type is passed rather than this class, so the Java object created
 				// fits the actual managed type being constructed.
-				var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), __args);
+				var __r = _members.InstanceMethods.StartCreateInstance (__id, GetType (), __args);
 				// The handle is bound before FinishCreateInstance runs the Java constructor. That
 				// way, calls Java makes into this object during construction find the managed
 				// peer. The local reference is handed over to the peer.
@@ -284,7 +284,7 @@ namespace ElnoNix.Location {
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 					// A null value is sent to Java as a null reference.
-					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+					__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 					_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 				} finally {
 					// Keeps value alive until Java has received its handle.
@@ -422,8 +422,8 @@ namespace ElnoNix.Location {
 			const string __id = "recordLocation.(Landroid/location/Location;Lcom/elnonix/location/LocationRequestOptions;I)V";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
-				__args [0] = new JniArgumentValue (location == null ? IntPtr.Zero : ((global::Java.Lang.Object) location).Handle);
-				__args [1] = new JniArgumentValue ((options == null) ? IntPtr.Zero : ((global::Java.Lang.Object) options).Handle);
+				__args [0] = new JniArgumentValue (location == null ? IntPtr.Zero : location.Handle);
+				__args [1] = new JniArgumentValue ((options == null) ? IntPtr.Zero : options.Handle);
 				__args [2] = new JniArgumentValue (updateType);
 				_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, __args);
 			} finally {
@@ -536,7 +536,7 @@ namespace ElnoNix.Location {
 			const string __id = "requestSingleLocation.(Lcom/elnonix/location/LocationRequestOptions;)Lcom/elnonix/PendingResult;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue (requestOptions == null ? IntPtr.Zero : ((global::Java.Lang.Object) requestOptions).Handle);
+				__args [0] = new JniArgumentValue (requestOptions == null ? IntPtr.Zero : requestOptions.Handle);
 				// The signature in the id selects the overload, since both Java methods share the
 				// name requestSingleLocation.
 				var __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, __args);
