@@ -57,25 +57,25 @@ namespace ElnoNix.Location
 			return cb_cancelLocationUpdates_Landroid_content_Context_Landroid_app_PendingIntent_;
 		}
 
-		static void n_CancelLocationUpdates_Landroid_content_Context_Landroid_app_PendingIntent_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
+		static void n_CancelLocationUpdates_Landroid_content_Context_Landroid_app_PendingIntent_ (IntPtr jnienv, IntPtr native__this, IntPtr native_context, IntPtr native_pendingIntent)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.ILocationAdapter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			var p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
-			var p1 = global::Java.Lang.Object.GetObject<global::Android.App.PendingIntent> (native_p1, JniHandleOwnership.DoNotTransfer);
-			__this.CancelLocationUpdates (p0, p1);
+			var context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer);
+			var pendingIntent = global::Java.Lang.Object.GetObject<global::Android.App.PendingIntent> (native_pendingIntent, JniHandleOwnership.DoNotTransfer);
+			__this.CancelLocationUpdates (context, pendingIntent);
 		}
 
-		public unsafe void CancelLocationUpdates (global::Android.Content.Context p0, global::Android.App.PendingIntent p1)
+		public unsafe void CancelLocationUpdates (global::Android.Content.Context context, global::Android.App.PendingIntent pendingIntent)
 		{
 			const string __id = "cancelLocationUpdates.(Landroid/content/Context;Landroid/app/PendingIntent;)V";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [2];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
-				__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : p1.Handle);
+				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
+				__args [1] = new JniArgumentValue ((pendingIntent == null) ? IntPtr.Zero : pendingIntent.Handle);
 				_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 			} finally {
-				global::System.GC.KeepAlive (p0);
-				global::System.GC.KeepAlive (p1);
+				global::System.GC.KeepAlive (context);
+				global::System.GC.KeepAlive (pendingIntent);
 			}
 		}
 
@@ -88,22 +88,22 @@ namespace ElnoNix.Location
 			return cb_isAvailable_Landroid_content_Context_;
 		}
 
-		static bool n_IsAvailable_Landroid_content_Context_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+		static bool n_IsAvailable_Landroid_content_Context_ (IntPtr jnienv, IntPtr native__this, IntPtr native_context)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.ILocationAdapter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			var p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
-			return __this.IsAvailable (p0);
+			var context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer);
+			return __this.IsAvailable (context);
 		}
 
-		public unsafe bool IsAvailable (global::Android.Content.Context p0)
+		public unsafe bool IsAvailable (global::Android.Content.Context context)
 		{
 			const string __id = "isAvailable.(Landroid/content/Context;)Z";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
+				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
 				return _members.InstanceMethods.InvokeAbstractBooleanMethod (__id, this, __args);
 			} finally {
-				global::System.GC.KeepAlive (p0);
+				global::System.GC.KeepAlive (context);
 			}
 		}
 
@@ -116,28 +116,28 @@ namespace ElnoNix.Location
 			return cb_onSystemLocationProvidersChanged_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Landroid_app_PendingIntent_;
 		}
 
-		static void n_OnSystemLocationProvidersChanged_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Landroid_app_PendingIntent_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
+		static void n_OnSystemLocationProvidersChanged_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Landroid_app_PendingIntent_ (IntPtr jnienv, IntPtr native__this, IntPtr native_context, IntPtr native_options, IntPtr native_pendingIntent)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.ILocationAdapter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			var p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
-			var p1 = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.LocationRequestOptions> (native_p1, JniHandleOwnership.DoNotTransfer);
-			var p2 = global::Java.Lang.Object.GetObject<global::Android.App.PendingIntent> (native_p2, JniHandleOwnership.DoNotTransfer);
-			__this.OnSystemLocationProvidersChanged (p0, p1, p2);
+			var context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer);
+			var options = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.LocationRequestOptions> (native_options, JniHandleOwnership.DoNotTransfer);
+			var pendingIntent = global::Java.Lang.Object.GetObject<global::Android.App.PendingIntent> (native_pendingIntent, JniHandleOwnership.DoNotTransfer);
+			__this.OnSystemLocationProvidersChanged (context, options, pendingIntent);
 		}
 
-		public unsafe void OnSystemLocationProvidersChanged (global::Android.Content.Context p0, global::ElnoNix.Location.LocationRequestOptions p1, global::Android.App.PendingIntent p2)
+		public unsafe void OnSystemLocationProvidersChanged (global::Android.Content.Context context, global::ElnoNix.Location.LocationRequestOptions options, global::Android.App.PendingIntent pendingIntent)
 		{
 			const string __id = "onSystemLocationProvidersChanged.(Landroid/content/Context;Lcom/elnonix/location/LocationRequestOptions;Landroid/app/PendingIntent;)V";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
-				__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : p1.Handle);
-				__args [2] = new JniArgumentValue ((p2 == null) ? IntPtr.Zero : p2.Handle);
+				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
+				__args [1] = new JniArgumentValue ((options == null) ? IntPtr.Zero : options.Handle);
+				__args [2] = new JniArgumentValue ((pendingIntent == null) ? IntPtr.Zero : pendingIntent.Handle);
 				_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 			} finally {
-				global::System.GC.KeepAlive (p0);
-				global::System.GC.KeepAlive (p1);
-				global::System.GC.KeepAlive (p2);
+				global::System.GC.KeepAlive (context);
+				global::System.GC.KeepAlive (options);
+				global::System.GC.KeepAlive (pendingIntent);
 			}
 		}
 
@@ -150,28 +150,28 @@ namespace ElnoNix.Location
 			return cb_requestLocationUpdates_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Landroid_app_PendingIntent_;
 		}
 
-		static void n_RequestLocationUpdates_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Landroid_app_PendingIntent_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
+		static void n_RequestLocationUpdates_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Landroid_app_PendingIntent_ (IntPtr jnienv, IntPtr native__this, IntPtr native_context, IntPtr native_options, IntPtr native_pendingIntent)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.ILocationAdapter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			var p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
-			var p1 = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.LocationRequestOptions> (native_p1, JniHandleOwnership.DoNotTransfer);
-			var p2 = global::Java.Lang.Object.GetObject<global::Android.App.PendingIntent> (native_p2, JniHandleOwnership.DoNotTransfer);
-			__this.RequestLocationUpdates (p0, p1, p2);
+			var context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer);
+			var options = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.LocationRequestOptions> (native_options, JniHandleOwnership.DoNotTransfer);
+			var pendingIntent = global::Java.Lang.Object.GetObject<global::Android.App.PendingIntent> (native_pendingIntent, JniHandleOwnership.DoNotTransfer);
+			__this.RequestLocationUpdates (context, options, pendingIntent);
 		}
 
-		public unsafe void RequestLocationUpdates (global::Android.Content.Context p0, global::ElnoNix.Location.LocationRequestOptions p1, global::Android.App.PendingIntent p2)
+		public unsafe void RequestLocationUpdates (global::Android.Content.Context context, global::ElnoNix.Location.LocationRequestOptions options, global::Android.App.PendingIntent pendingIntent)
 		{
 			const string __id = "requestLocationUpdates.(Landroid/content/Context;Lcom/elnonix/location/LocationRequestOptions;Landroid/app/PendingIntent;)V";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
-				__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : p1.Handle);
-				__args [2] = new JniArgumentValue ((p2 == null) ? IntPtr.Zero : p2.Handle);
+				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
+				__args [1] = new JniArgumentValue ((options == null) ? IntPtr.Zero : options.Handle);
+				__args [2] = new JniArgumentValue ((pendingIntent == null) ? IntPtr.Zero : pendingIntent.Handle);
 				_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 			} finally {
-				global::System.GC.KeepAlive (p0);
-				global::System.GC.KeepAlive (p1);
-				global::System.GC.KeepAlive (p2);
+				global::System.GC.KeepAlive (context);
+				global::System.GC.KeepAlive (options);
+				global::System.GC.KeepAlive (pendingIntent);
 			}
 		}
 
@@ -184,29 +184,29 @@ namespace ElnoNix.Location
 			return cb_requestSingleLocation_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Lcom_elnonix_ResultCallback_;
 		}
 
-		static IntPtr n_RequestSingleLocation_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Lcom_elnonix_ResultCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1, IntPtr native_p2)
+		static IntPtr n_RequestSingleLocation_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Lcom_elnonix_ResultCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_context, IntPtr native_options, IntPtr native_callback)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.ILocationAdapter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			var p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer);
-			var p1 = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.LocationRequestOptions> (native_p1, JniHandleOwnership.DoNotTransfer);
-			var p2 = global::Java.Lang.Object.GetObject<global::ElnoNix.IResultCallback> (native_p2, JniHandleOwnership.DoNotTransfer);
-			return JNIEnv.ToLocalJniHandle (__this.RequestSingleLocation (p0, p1, p2));
+			var context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer);
+			var options = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.LocationRequestOptions> (native_options, JniHandleOwnership.DoNotTransfer);
+			var callback = global::Java.Lang.Object.GetObject<global::ElnoNix.IResultCallback> (native_callback, JniHandleOwnership.DoNotTransfer);
+			return JNIEnv.ToLocalJniHandle (__this.RequestSingleLocation (context, options, callback));
 		}
 
-		public unsafe global::ElnoNix.ICancelable RequestSingleLocation (global::Android.Content.Context p0, global::ElnoNix.Location.LocationRequestOptions p1, global::ElnoNix.IResultCallback p2)
+		public unsafe global::ElnoNix.ICancelable RequestSingleLocation (global::Android.Content.Context context, global::ElnoNix.Location.LocationRequestOptions options, global::ElnoNix.IResultCallback callback)
 		{
 			const string __id = "requestSingleLocation.(Landroid/content/Context;Lcom/elnonix/location/LocationRequestOptions;Lcom/elnonix/ResultCallback;)Lcom/elnonix/Cancelable;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
-				__args [1] = new JniArgumentValue ((p1 == null) ? IntPtr.Zero : p1.Handle);
-				__args [2] = new JniArgumentValue ((p2 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p2).Handle);
+				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
+				__args [1] = new JniArgumentValue ((options == null) ? IntPtr.Zero : options.Handle);
+				__args [2] = new JniArgumentValue ((callback == null) ? IntPtr.Zero : ((global::Java.Lang.Object) callback).Handle);
 				var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::ElnoNix.ICancelable> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
-				global::System.GC.KeepAlive (p0);
-				global::System.GC.KeepAlive (p1);
-				global::System.GC.KeepAlive (p2);
+				global::System.GC.KeepAlive (context);
+				global::System.GC.KeepAlive (options);
+				global::System.GC.KeepAlive (callback);
 			}
 		}
 	}

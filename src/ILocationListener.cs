@@ -6,7 +6,7 @@ namespace ElnoNix.Location
 	public interface ILocationListener : IJavaObject {
 
 		[Register ("onLocationChanged", "(Landroid/location/Location;)V", "GetOnLocationChanged_Landroid_location_Location_Handler:ElnoNix.Location.ILocationListenerInvoker, PelroFen.Android.Location")]
-		void OnLocationChanged (global::Android.Locations.Location p0);
+		void OnLocationChanged (global::Android.Locations.Location location);
 
 	}
 }

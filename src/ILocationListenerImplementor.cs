@@ -20,11 +20,11 @@ namespace ElnoNix.Location
 		public EventHandler<LocationEventArgs> Handler;
 #pragma warning restore 0649
 
-		public void OnLocationChanged (global::Android.Locations.Location p0)
+		public void OnLocationChanged (global::Android.Locations.Location location)
 		{
 			var __h = Handler;
 			if (__h != null)
-				__h (sender, new LocationEventArgs (p0));
+				__h (sender, new LocationEventArgs (location));
 		}
 
 		internal static bool __IsEmpty (ILocationListenerImplementor value)

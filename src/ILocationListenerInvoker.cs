@@ -36,22 +36,22 @@ namespace ElnoNix.Location
 			return cb_onLocationChanged_Landroid_location_Location_;
 		}
 
-		static void n_OnLocationChanged_Landroid_location_Location_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+		static void n_OnLocationChanged_Landroid_location_Location_ (IntPtr jnienv, IntPtr native__this, IntPtr native_location)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.ILocationListener> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			var p0 = global::Java.Lang.Object.GetObject<global::Android.Locations.Location> (native_p0, JniHandleOwnership.DoNotTransfer);
-			__this.OnLocationChanged (p0);
+			var location = global::Java.Lang.Object.GetObject<global::Android.Locations.Location> (native_location, JniHandleOwnership.DoNotTransfer);
+			__this.OnLocationChanged (location);
 		}
 
-		public unsafe void OnLocationChanged (global::Android.Locations.Location p0)
+		public unsafe void OnLocationChanged (global::Android.Locations.Location location)
 		{
 			const string __id = "onLocationChanged.(Landroid/location/Location;)V";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
+				__args [0] = new JniArgumentValue ((location == null) ? IntPtr.Zero : location.Handle);
 				_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 			} finally {
-				global::System.GC.KeepAlive (p0);
+				global::System.GC.KeepAlive (location);
 			}
 		}
 	}

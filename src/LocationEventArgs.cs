@@ -4,15 +4,15 @@ namespace ElnoNix.Location
 {
 	// event args for com.elnonix.location.LocationListener.onLocationChanged
 	public partial class LocationEventArgs : global::System.EventArgs {
-		public LocationEventArgs (global::Android.Locations.Location p0)
+		public LocationEventArgs (global::Android.Locations.Location location)
 		{
-			this.p0 = p0;
+			this.location = location;
 		}
 
-		global::Android.Locations.Location p0;
+		global::Android.Locations.Location location;
 
 		public global::Android.Locations.Location P0 {
-			get { return p0; }
+			get { return location; }
 		}
 	}
 }
