@@ -22,7 +22,7 @@ namespace ElnoNix.Location
 		void RequestLocationUpdates (global::Android.Content.Context context, global::ElnoNix.Location.LocationRequestOptions options, global::Android.App.PendingIntent pendingIntent);
 
 		[Register ("requestSingleLocation", "(Landroid/content/Context;Lcom/elnonix/location/LocationRequestOptions;Lcom/elnonix/ResultCallback;)Lcom/elnonix/Cancelable;", "GetRequestSingleLocation_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Lcom_elnonix_ResultCallback_Handler:ElnoNix.Location.ILocationAdapterInvoker, PelroFen.Android.Location")]
-		global::ElnoNix.ICancelable RequestSingleLocation (global::Android.Content.Context context, global::ElnoNix.Location.LocationRequestOptions options, global::ElnoNix.IResultCallback callback);
+		global::ElnoNix.ICancelable RequestSingleLocation (global::Android.Content.Context context, global::ElnoNix.Location.LocationRequestOptions options, global::ElnoNix.IResultCallback resultCallback);
 
 	}
 }

@@ -184,29 +184,29 @@ namespace ElnoNix.Location
 			return cb_requestSingleLocation_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Lcom_elnonix_ResultCallback_;
 		}
 
-		static IntPtr n_RequestSingleLocation_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Lcom_elnonix_ResultCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_context, IntPtr native_options, IntPtr native_callback)
+		static IntPtr n_RequestSingleLocation_Landroid_content_Context_Lcom_elnonix_location_LocationRequestOptions_Lcom_elnonix_ResultCallback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_context, IntPtr native_options, IntPtr native_resultCallback)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.ILocationAdapter> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			var context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer);
 			var options = global::Java.Lang.Object.GetObject<global::ElnoNix.Location.LocationRequestOptions> (native_options, JniHandleOwnership.DoNotTransfer);
-			var callback = global::Java.Lang.Object.GetObject<global::ElnoNix.IResultCallback> (native_callback, JniHandleOwnership.DoNotTransfer);
-			return JNIEnv.ToLocalJniHandle (__this.RequestSingleLocation (context, options, callback));
+			var resultCallback = global::Java.Lang.Object.GetObject<global::ElnoNix.IResultCallback> (native_resultCallback, JniHandleOwnership.DoNotTransfer);
+			return JNIEnv.ToLocalJniHandle (__this.RequestSingleLocation (context, options, resultCallback));
 		}
 
-		public unsafe global::ElnoNix.ICancelable RequestSingleLocation (global::Android.Content.Context context, global::ElnoNix.Location.LocationRequestOptions options, global::ElnoNix.IResultCallback callback)
+		public unsafe global::ElnoNix.ICancelable RequestSingleLocation (global::Android.Content.Context context, global::ElnoNix.Location.LocationRequestOptions options, global::ElnoNix.IResultCallback resultCallback)
 		{
 			const string __id = "requestSingleLocation.(Landroid/content/Context;Lcom/elnonix/location/LocationRequestOptions;Lcom/elnonix/ResultCallback;)Lcom/elnonix/Cancelable;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
 				__args [0] = new JniArgumentValue ((context == null) ? IntPtr.Zero : context.Handle);
 				__args [1] = new JniArgumentValue ((options == null) ? IntPtr.Zero : options.Handle);
-				__args [2] = new JniArgumentValue ((callback == null) ? IntPtr.Zero : ((global::Java.Lang.Object) callback).Handle);
+				__args [2] = new JniArgumentValue ((resultCallback == null) ? IntPtr.Zero : ((global::Java.Lang.Object) resultCallback).Handle);
 				var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::ElnoNix.ICancelable> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				global::System.GC.KeepAlive (context);
 				global::System.GC.KeepAlive (options);
-				global::System.GC.KeepAlive (callback);
+				global::System.GC.KeepAlive (resultCallback);
 			}
 		}
 	}
