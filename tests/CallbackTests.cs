@@ -15,7 +15,7 @@ using AndroidLocation = Android.Locations.Location;
 public class CallbackTests {
 	class Listener : Java.Lang.Object, ILocationListener {
 		public readonly List<AndroidLocation> Told = new ();
-		public void OnLocationChanged (AndroidLocation context) => Told.Add (context);
+		public void OnLocationChanged (AndroidLocation location) => Told.Add (location);
 	}
 
 	class AlwaysOnManager : AirshipLocationManager {
